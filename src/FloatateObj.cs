@@ -6,6 +6,14 @@ using UnityEngine;
 [Serializable]
 public partial class Floatate : MonoBehaviour
 {
+    public float bobSpeed;
+    public float bobHeight;
+    public float PrimaryRot;
+    public float SecondaryRot;
+    public float TertiaryRot;
+    public float bobOffset;
+    private float bottom;
+
     public Floatate()
     {
         this.bobSpeed = 3.0f;

@@ -6,6 +6,8 @@ using UnityEngine;
 [Serializable]
 public partial class ParticleSetting : MonoBehaviour
 {
+    public int LifeTime;
+
     public ParticleSetting()
     {
         this.LifeTime = 1;

@@ -3,6 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public partial class Slash : MonoBehaviour
 {
+    public Vector3 speed;
+
     public Slash()
     {
         this.speed = Vector3.one;

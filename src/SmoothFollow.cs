@@ -3,6 +3,13 @@ using UnityEngine;
 [System.Serializable]
 public partial class SmoothFollow : MonoBehaviour
 {
+    public Transform target;
+    public float distance;
+    public float height;
+    public float heightDamping;
+    public float rotationDamping;
+    public int aimAngle;
+
     public SmoothFollow()
     {
         this.distance = 10.0f;

@@ -9,6 +9,14 @@ using UnityEngine;
 [Serializable]
 public partial class UVdh : MonoBehaviour
 {
+    public int scrollSpeed;
+    public int countX;
+    public int countY;
+    private Vector2 singleTexSize;
+    private float offsetX;
+    private float offsetY;
+    private bool _isHasDetailTex;
+
     public UVdh()
     {
         this.scrollSpeed = 5;
