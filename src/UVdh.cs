@@ -33,7 +33,7 @@ public partial class UVdh : MonoBehaviour
         this.singleTexSize = new Vector2((1.0f/countX), (1.0f/countY));
         // Scales the texture to one cell; with 4 by 4 cells each frame shows a quarter of each
         // axis.
-        GetComponent<Renderer>().material.mainTextureScale = (Vector2)this.singleTexSize;
+        GetComponent<Renderer>().material.mainTextureScale = this.singleTexSize;
         // ディテールマップ（法線マップ＆スペキュラマップ）を保持しているかどうか
         if ((GetComponent<Renderer>().material.HasProperty("_DetailTex")))
         {
