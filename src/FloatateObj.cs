@@ -54,10 +54,9 @@ public partial class Floatate : MonoBehaviour
         this.transform.Rotate((new Vector3(0, 0, this.TertiaryRot) * Time.deltaTime), Space.World);
         // (cos + 1) / 2 maps to 0..1, so y swings between bottom and bottom + bobHeight; with
         // bobSpeed 3 one cycle takes about 2.09 seconds.
-        var temp_h = (this.bottom + (((Mathf.Cos(((Time.time + this.bobOffset) * this.bobSpeed)) + 1))/2 * this.bobHeight));
-        var temp_v = this.transform.position;
-        temp_v.y = temp_h;
-        this.transform.position = temp_v;
+        var position = this.transform.position;
+        position.y = this.bottom + (Mathf.Cos((Time.time + this.bobOffset) * this.bobSpeed) + 1) / 2 * this.bobHeight;
+        this.transform.position = position;
     }
 
     public override void Main()
