@@ -47,11 +47,11 @@ public partial class UVdh : MonoBehaviour
     public override void Update()
     {
         // ベースカウント
-        var temp = Mathf.Floor((Time.time*this.scrollSpeed));
+        var frame = Mathf.Floor((Time.time*this.scrollSpeed));
         // オフセット（横）
-        this.offsetX = (temp/this.countX);
+        this.offsetX = (frame/this.countX);
         // オフセット（縦）
-        this.offsetY = -((temp - (temp%this.countX))/this.countY/this.countX);
+        this.offsetY = -((frame - (frame%this.countX))/this.countY/this.countX);
         // 誤差の影響を無くす
         var tempOffsetX = (this.offsetX - Mathf.Floor(this.offsetX));
         // Keeping only the fractional part stops the offsets growing without bound as time passes.
