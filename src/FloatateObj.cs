@@ -25,7 +25,7 @@ public partial class Floatate : MonoBehaviour
 
     public override void Awake()
     {
-        if ((this.bobSpeed >= 0))
+        if (this.bobSpeed >= 0)
         {
         }
         else
@@ -33,7 +33,7 @@ public partial class Floatate : MonoBehaviour
             Debug.LogWarning("Negative object bobSpeed value! May result in undesired behavior. Continuing anyway."
                 , this.gameObject);
         }
-        if ((this.bobHeight >= 0))
+        if (this.bobHeight >= 0)
         {
         }
         else

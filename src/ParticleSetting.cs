@@ -15,7 +15,7 @@ public partial class ParticleSetting : MonoBehaviour
 
     public override void Start()
     {
-        if ((this.LifeTime >= 0))
+        if (this.LifeTime >= 0)
         {
             // Schedules removal after LifeTime seconds; a negative value leaves the object alive
             // indefinitely.

@@ -35,7 +35,7 @@ public partial class UVdh : MonoBehaviour
         // axis.
         GetComponent<Renderer>().material.mainTextureScale = this.singleTexSize;
         // ディテールマップ（法線マップ＆スペキュラマップ）を保持しているかどうか
-        if ((GetComponent<Renderer>().material.HasProperty("_DetailTex")))
+        if (GetComponent<Renderer>().material.HasProperty("_DetailTex"))
         {
             this._isHasDetailTex = true;
         }
@@ -47,7 +47,7 @@ public partial class UVdh : MonoBehaviour
     public override void Update()
     {
         // ベースカウント
-        var frame = Mathf.Floor((Time.time*this.scrollSpeed));
+        var frame = Mathf.Floor(Time.time*this.scrollSpeed);
         // オフセット（横）
         this.offsetX = (frame/this.countX);
         // オフセット（縦）
